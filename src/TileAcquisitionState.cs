@@ -1,0 +1,10 @@
+namespace RENDARIO.Applications.Tiling.Interfaces
+{
+    public enum TileAcquisitionState
+    {
+        Stopped,
+        Running,
+        Paused,
+        Completed
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace RENDARIO.Applications.Tiling.Interfaces
+{
+    [DataContract]
+    public class TileSetDefinition
+    {
+    }
+}
